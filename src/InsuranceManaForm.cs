@@ -1565,6 +1565,7 @@ namespace SOLMEREN.B2I
                 return;
             }
 
+            int rowIndex = ds.Tables[TM].Rows.IndexOf(((DataRowView)dataGridView1.SelectedRows[0].DataBoundItem).Row);
             if (Display.DisplayRef == null)
             {
                 Display dispInfo = new Display();
@@ -1580,14 +1581,15 @@ namespace SOLMEREN.B2I
                     dispInfo.saveable = true;
                 }
 
-                dispInfo.SetDispIndex(this.dataGridView1.SelectedRows[0].Index, base.User.LevelID, base.User.RightList);
+                dispInfo.SetDispIndex(rowIndex, base.User.LevelID, base.User.RightList);
                 dispInfo.ShowDialog();
             }
             else
             {
                 Display dispInfo = Display.DisplayRef;
+                dispInfo.Ds = ds;
                 dispInfo.Activate();
-                dispInfo.SetDispIndex(this.dataGridView1.SelectedRows[0].Index, base.User.LevelID, base.User.RightList);
+                dispInfo.SetDispIndex(rowIndex, base.User.LevelID, base.User.RightList);
                 dispInfo.ShowDialog();
             }
         }
