@@ -2052,7 +2052,7 @@ namespace SOLMEREN.B2I
                 {
                     if (symbloBit[colCount] == 1)
                     {
-                        ds1.Tables[TM].Columns.Remove(ds1.Tables[TM].Columns[colCount - j]);
+                        ds1.Tables[TM].Columns.Remove(dataGridView1.Columns[colCount].DataPropertyName);
                         j++;
                     }
                 }
