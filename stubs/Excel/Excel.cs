@@ -9,9 +9,9 @@ using System.Text;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public enum XlFileFormat { xlExcel7 = 39 }
+    public enum XlFileFormat { xlExcel7 }
 
-    public enum XlSaveAsAccessMode { xlNoChange = 1 }
+    public enum XlSaveAsAccessMode { xlNoChange }
 
     /// <summary>The application; as in the interop assembly, callers name it Application.</summary>
     public class _Application
