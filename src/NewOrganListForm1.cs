@@ -133,8 +133,11 @@ namespace SOLMEREN.B2I
             RefreshInOrder(listSelectedOrgan);
             // DataSource is reset to null before being set again because the list object is the
             // same one. Re-assigning the same list would not make the list box show the added
-            // items.
+            // items. The list's CurrencyManager, kept by the BindingContext, still holds the
+            // position last selected; it is refreshed first, or binding again selects that
+            // position, which throws once the list is shorter.
             listboxSelectedOrgan.DataSource = null;
+            ((CurrencyManager)listboxSelectedOrgan.BindingContext[listSelectedOrgan]).Refresh();
             listboxSelectedOrgan.DataSource = listSelectedOrgan;
             listboxSelectedOrgan.DisplayMember = "OrganName";
             listboxSelectedOrgan.Refresh();
@@ -151,6 +154,7 @@ namespace SOLMEREN.B2I
                 listSelectedOrgan.Add(organItem);
             }
             listboxSelectedOrgan.DataSource = null;
+            ((CurrencyManager)listboxSelectedOrgan.BindingContext[listSelectedOrgan]).Refresh();
             listboxSelectedOrgan.DataSource = listSelectedOrgan;
             listboxSelectedOrgan.DisplayMember = "OrganName";
             listboxSelectedOrgan.Refresh();
@@ -168,6 +172,7 @@ namespace SOLMEREN.B2I
                         if (item1.OrderID == item2.OrderID)
                             listSelectedOrgan.Remove(item2);
                 listboxSelectedOrgan.DataSource = null;
+                ((CurrencyManager)listboxSelectedOrgan.BindingContext[listSelectedOrgan]).Refresh();
                 listboxSelectedOrgan.DataSource = listSelectedOrgan;
                 listboxSelectedOrgan.DisplayMember = "OrganName";
                 listboxSelectedOrgan.Refresh();

@@ -70,14 +70,17 @@ public class OrganListTests
                 Desk.Field<Button>(form, "btnAdd").PerformClick();
                 Assert.Equal(new[] { "东城支行[1101]", "浦东支行[3101]" }, Names(chosen));
 
-                chosen.SelectedIndex = 0;
+                chosen.SelectedIndex = 1;
                 Desk.Field<Button>(form, "btnRemove").PerformClick();
-                Assert.Equal(new[] { "浦东支行[3101]" }, Names(chosen));
+                Assert.Equal(new[] { "东城支行[1101]" }, Names(chosen));
 
                 Desk.Field<Button>(form, "btnAddAll").PerformClick();
                 Assert.Equal(Names(all), Names(chosen));
+                chosen.SelectedIndex = 2;
                 Desk.Field<Button>(form, "btnRemoveAll").PerformClick();
                 Assert.Empty(Names(chosen));
+                Desk.Field<Button>(form, "btnAdd").PerformClick();
+                Assert.Equal(new[] { "东城支行[1101]" }, Names(chosen));
             });
         }
     }
