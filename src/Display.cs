@@ -1532,23 +1532,22 @@ namespace SOLMEREN.B2I
                 this.tB_IAIMANAGERNAME.Text = "";
                 this.cB_IAIRIMIND.SelectedValue = "";
             }
-            // Filling the controls above fires SelectChanged through TextChanged and
-            // SelectedValueChanged, so the flags are reset only after loading. Otherwise simply
-            // showing a row would count as an edit.
-            ifModifyIAI = ifModifyIID = false;
             // A null selection means the stored value has no matching list item or no loan row
-            // exists. Defaulting to "1" fires SelectedValueChanged after the reset, so ifModifyIAI
-            // is already true when the row is left.
+            // exists; "1" is shown then.
             if (cB_IAIRIMIND.SelectedValue == null)
             {
                 cB_IAIRIMIND.SelectedValue = "1";
             }
+            // Filling the controls above fires SelectChanged through TextChanged and
+            // SelectedValueChanged, so the flags are reset only after loading. Otherwise simply
+            // showing a row would count as an edit.
+            ifModifyIAI = ifModifyIID = false;
         }
 
         /// <summary>
         /// Builds at most one save row from the displayed policy row, with every column trimmed and
-        /// the edited agent code put in. The shown row in Ds is changed too, whether or not the
-        /// save is later confirmed.
+        /// the edited agent code put in. The shown row in Ds is changed only once the save is
+        /// confirmed.
         /// </summary>
         private void SaveIID()
         {
@@ -1557,7 +1556,6 @@ namespace SOLMEREN.B2I
             if (ifModifyIID)
             {
                 DataRow iidRow = iidSav_Tab.NewRow();
-                Ds.Tables[TM].Rows[rowSIdx][IID.IIDAGENTNO] = this.tB_IIDAGENTNO.Text.Trim();
                 // Columns are copied by position, so the save table and Ds.Tables[TM] must have
                 // the same column order.
                 for (int i = 0; i < iidSav_Tab.Columns.Count; i++)
@@ -1603,15 +1601,17 @@ namespace SOLMEREN.B2I
       
         /// <summary>
         /// Nothing is saved when the button is disabled, so users without edit rights never get the
-        /// prompt. The modified flags stay set, though.
+        /// prompt. The modified flags stay set, though. When saveable is false (between 8:00 and
+        /// 17:00 below level 01) the pending rows are dropped without the prompt. Returns whether
+        /// rows were stored.
         /// </summary>
-        public void SaveData()
+        public bool SaveData()
         {
             // This check comes before SaveIID and SaveIAI, so the pending rows are never built for
             // users who cannot save.
             if (!btnSave.Enabled)
             {
-                return;
+                return false;
             }
 
             SaveIID();
@@ -1620,7 +1620,7 @@ namespace SOLMEREN.B2I
             // filled.
             if (dsSaveIAI.Tables[0].Rows.Count > 0 || dsSaveIID.Tables[0].Rows.Count > 0)
             {
-                if (MessageBox.Show("保单标志更改是否保存?", "问题", MessageBoxButtons.YesNo
+                if (saveable && MessageBox.Show("保单标志更改是否保存?", "问题", MessageBoxButtons.YesNo
                     , MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     if (dsSaveIAI.Tables[0].Rows.Count > 0)
@@ -1631,6 +1631,7 @@ namespace SOLMEREN.B2I
                     if (dsSaveIID.Tables[0].Rows.Count > 0)
                     {
                         DataOperate.UpdateDataSet(dsSaveIID);
+                        Ds.Tables[TM].Rows[rowSIdx][IID.IIDAGENTNO] = this.tB_IIDAGENTNO.Text.Trim();
                     }
 
                     // The log is written once per confirmed save, even when only one of the two
@@ -1641,15 +1642,16 @@ namespace SOLMEREN.B2I
                                                 BusinessLogModule.ORGANIZE_MANAGE,
                                                 BusinessLogOperate.SETTING,
                                                 "修改了保单号为" + tB_IIDSLIPNO.Text + "的保单信息");
+                    return true;
                 }
                 else
                 {
-                    // On "No" the pending rows are dropped. The change to IIDAGENTNO in Ds, made
-                    // in SaveIID, remains.
+                    // On "No" the pending rows are dropped.
                     dsSaveIID.Tables[0].Rows.Clear();
                     dsSaveIAI.Tables[0].Rows.Clear();
                 }
             }
+            return false;
         }
 
         /// <summary>
@@ -1686,8 +1688,7 @@ namespace SOLMEREN.B2I
         }
 
         /// <summary>
-        /// The time-window check is only here, so saves started by SetDispIndex or by closing the
-        /// form ignore saveable.
+        /// When saveable is false the message is shown here; SaveData would store nothing then.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
@@ -1697,10 +1698,10 @@ namespace SOLMEREN.B2I
             }            
             else
             {
-                this.SaveData();
-                // The success message is shown even when SaveData saved nothing or the user
-                // answered "No".
-                MessageBox.Show("保存成功！");
+                if (this.SaveData())
+                {
+                    MessageBox.Show("保存成功！");
+                }
             }
 
         }

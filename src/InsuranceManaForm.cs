@@ -1566,12 +1566,13 @@ namespace SOLMEREN.B2I
             }
 
             int rowIndex = ds.Tables[TM].Rows.IndexOf(((DataRowView)dataGridView1.SelectedRows[0].DataBoundItem).Row);
+            // The server clock is read at each opening, also when the closed window is reused.
+            DataOperate dataOperator = DataOperate.GetInstance("");
+            int time = dataOperator.GetServerDateTime().Hour;
             if (Display.DisplayRef == null)
             {
                 Display dispInfo = new Display();
                 dispInfo.Ds = ds;
-                DataOperate dataOperator = DataOperate.GetInstance("");
-                int time = dataOperator.GetServerDateTime().Hour;
                 if (8 <= time && time < 17 && user.LevelID != "01")
                 {
                     dispInfo.saveable = false;
@@ -1588,6 +1589,7 @@ namespace SOLMEREN.B2I
             {
                 Display dispInfo = Display.DisplayRef;
                 dispInfo.Ds = ds;
+                dispInfo.saveable = !(8 <= time && time < 17 && user.LevelID != "01");
                 dispInfo.Activate();
                 dispInfo.SetDispIndex(rowIndex, base.User.LevelID, base.User.RightList);
                 dispInfo.ShowDialog();

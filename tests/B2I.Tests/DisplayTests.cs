@@ -49,6 +49,8 @@ public class DisplayTests
         string agent = "S" + DateTime.Now.Ticks % 100000;
         using (Desk desk = Showing("P000000001", new Desk()))
         {
+            // Without a loan row, showing the policy (with 满期提醒's default) is no edit.
+            Assert.Empty(desk.Open(0, d => Assert.Equal("提醒", Field<ComboBox>(d, "cB_IAIRIMIND").Text), DialogResult.Yes));
             List<string> asked = null;
             desk.Open(0, d =>
             {
@@ -68,8 +70,9 @@ public class DisplayTests
                 Field<TextBox>(d, "tB_IIDAGENTNO").Text = "NOT-SAVED";
                 asked = Desk.Run(Field<Button>(d, "btnSave").PerformClick, DialogResult.No);
             });
-            Assert.Equal("保单标志更改是否保存?", asked[0]);
+            Assert.Equal(new[] { "保单标志更改是否保存?" }, asked);
             Assert.Equal(new[] { agent }, Db.Column("SELECT IIDAGENTNO FROM IID WHERE IIDSLIPNO = 'P000000001'"));
+            Assert.Equal(new[] { agent }, desk.Column("IIDAGENTNO"));
         }
     }
 
@@ -80,30 +83,34 @@ public class DisplayTests
         {
             desk.Open(0, d => Assert.False(Field<Button>(d, "btnSave").Enabled));
         }
-        foreach (int hour in new[] { 12, 20 })
+        string stored = Db.Column("SELECT IIDAGENTNO FROM IID WHERE IIDSLIPNO = 'P000000001'")[0];
+        using (Desk desk = Showing("P000000001", new Desk("02", "11")))
         {
-            // The server's clock, as the query screen reads it, set to that hour.
-            int offset = hour - DateTime.UtcNow.Hour;
-            offset = offset > 13 ? offset - 24 : offset < -12 ? offset + 24 : offset;
-            DataOperate.RunSql("SET time_zone = @p0", (offset < 0 ? "-" : "+") + Math.Abs(offset).ToString("00") + ":00");
-            try
+            // The same window, first opened after hours, then reopened within them.
+            foreach (int hour in new[] { 20, 12 })
             {
-                using (Desk desk = Showing("P000000001", new Desk("02", "11")))
+                // The server's clock, as the query screen reads it, set to that hour.
+                int offset = hour - DateTime.UtcNow.Hour;
+                offset = offset > 13 ? offset - 24 : offset < -12 ? offset + 24 : offset;
+                DataOperate.RunSql("SET time_zone = @p0", (offset < 0 ? "-" : "+") + Math.Abs(offset).ToString("00") + ":00");
+                try
                 {
                     List<string> asked = null;
-                    desk.Open(0, d =>
+                    List<string> onClose = desk.Open(0, d =>
                     {
                         Field<TextBox>(d, "tB_IIDAGENTNO").Text = "HOURS";
                         asked = Desk.Run(Field<Button>(d, "btnSave").PerformClick, DialogResult.No);
-                    });
+                    }, DialogResult.Yes);
                     Assert.Equal(hour == 12 ? "在8:00至17:00之间不能进行设置！" : "保单标志更改是否保存?", asked[0]);
+                    Assert.Empty(onClose);
+                }
+                finally
+                {
+                    DataOperate.RunSql("SET time_zone = DEFAULT");
                 }
             }
-            finally
-            {
-                DataOperate.RunSql("SET time_zone = DEFAULT");
-            }
         }
+        Assert.Equal(new[] { stored }, Db.Column("SELECT IIDAGENTNO FROM IID WHERE IIDSLIPNO = 'P000000001'"));
     }
 
     [Fact]
