@@ -1566,34 +1566,30 @@ namespace SOLMEREN.B2I
             }
 
             int rowIndex = ds.Tables[TM].Rows.IndexOf(((DataRowView)dataGridView1.SelectedRows[0].DataBoundItem).Row);
-            // The server clock is read at each opening, also when the closed window is reused.
-            DataOperate dataOperator = DataOperate.GetInstance("");
-            int time = dataOperator.GetServerDateTime().Hour;
-            if (Display.DisplayRef == null)
+            // A closed window is reused: it is handed the result set and the clock rule again.
+            Display dispInfo = Display.DisplayRef;
+            if (dispInfo == null)
             {
-                Display dispInfo = new Display();
-                dispInfo.Ds = ds;
-                if (8 <= time && time < 17 && user.LevelID != "01")
-                {
-                    dispInfo.saveable = false;
-                }
-                else
-                {
-                    dispInfo.saveable = true;
-                }
-
-                dispInfo.SetDispIndex(rowIndex, base.User.LevelID, base.User.RightList);
-                dispInfo.ShowDialog();
+                dispInfo = new Display();
             }
             else
             {
-                Display dispInfo = Display.DisplayRef;
-                dispInfo.Ds = ds;
-                dispInfo.saveable = !(8 <= time && time < 17 && user.LevelID != "01");
                 dispInfo.Activate();
-                dispInfo.SetDispIndex(rowIndex, base.User.LevelID, base.User.RightList);
-                dispInfo.ShowDialog();
             }
+            dispInfo.Ds = ds;
+            DataOperate dataOperator = DataOperate.GetInstance("");
+            int time = dataOperator.GetServerDateTime().Hour;
+            if (8 <= time && time < 17 && user.LevelID != "01")
+            {
+                dispInfo.saveable = false;
+            }
+            else
+            {
+                dispInfo.saveable = true;
+            }
+
+            dispInfo.SetDispIndex(rowIndex, base.User.LevelID, base.User.RightList);
+            dispInfo.ShowDialog();
         }
 
         private void InsuranceManaForm_FormClosed(object sender, FormClosedEventArgs e)
