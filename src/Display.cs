@@ -1328,8 +1328,6 @@ namespace SOLMEREN.B2I
 
         public void SetDispIndex(int idx,string userlevel,List<string> userRightList)
         {
-            rowSIdx = idx;
-
             // Every listed level enables saving, so only the RI_IID_EDIT right below decides it.
             // Unlisted levels keep the designer state.
             switch (userlevel)
@@ -1356,9 +1354,9 @@ namespace SOLMEREN.B2I
                  return;
             }
             // The pending edits of the previously shown row are offered for saving before
-            // rowSIdx's new row overwrites the controls. rowSIdx is already updated, so SaveIID
-            // copies the newly selected row with the agent code from the text box.
+            // the new row overwrites the controls, so rowSIdx still points at the edited row.
             SaveData();
+            rowSIdx = idx;
             DispSelRow();
         }
 

@@ -122,15 +122,20 @@ public class DisplayTests
             desk.Click("btnQueryInform");
             List<string> slips = desk.Column("IIDSLIPNO");
             List<string> onMove = null;
+            string moved = "M" + DateTime.Now.Ticks % 100000;
+            List<string> other = Db.Column("SELECT IIDAGENTNO FROM IID WHERE IIDSLIPNO = 'P000000048'");
             List<string> onClose = desk.Open(slips.IndexOf("P000000024"), d =>
             {
-                Field<TextBox>(d, "tB_IIDAGENTNO").Text = "MOVED";
-                onMove = Desk.Run(() => d.SetDispIndex(slips.IndexOf("P000000048"), "01", new List<string> { "RI_IID_EDIT" }), DialogResult.No);
+                Field<TextBox>(d, "tB_IIDAGENTNO").Text = moved;
+                onMove = Desk.Run(() => d.SetDispIndex(slips.IndexOf("P000000048"), "01", new List<string> { "RI_IID_EDIT" }), DialogResult.Yes);
                 Assert.Equal("P000000048", Field<TextBox>(d, "tB_IIDSLIPNO").Text);
                 Field<TextBox>(d, "tB_IAIBARGAINNO2").Text = "CLOSED";
             });
             Assert.Equal(new[] { "保单标志更改是否保存?" }, onMove);
             Assert.Equal(new[] { "保单标志更改是否保存?" }, onClose);
+            // The edit is stored for the row it was made on, not for the row moved to.
+            Assert.Equal(new[] { moved }, Db.Column("SELECT IIDAGENTNO FROM IID WHERE IIDSLIPNO = 'P000000024'"));
+            Assert.Equal(other, Db.Column("SELECT IIDAGENTNO FROM IID WHERE IIDSLIPNO = 'P000000048'"));
         }
     }
 }
