@@ -1199,7 +1199,7 @@ namespace SOLMEREN.B2I
                         }
 
                         tempWhereStr = " IIDENDDATE >= '" + beginTimeStr + "' AND IIDENDDATE <= '" + endTimeStr + "'";
-                        if (beginTimeStr != endTimeStr)
+                        // Company, product, premium band and offices apply to every span, one day too.
                         {
                             if (cBComp1.SelectedIndex != -1 && cBComp1.SelectedIndex != 0)
                             {
@@ -1721,10 +1721,14 @@ namespace SOLMEREN.B2I
                     if (saveFileDialog.FileName.Trim() != "")
                     {
                         StreamWriter ReportFile = new StreamWriter(saveFileDialog.FileName, false, Encoding.UTF8);
-
-                        ReportFile.Write(GetHtmlString());
-
-                        ReportFile.Close();
+                        try
+                        {
+                            ReportFile.Write(GetHtmlString());
+                        }
+                        finally
+                        {
+                            ReportFile.Close();
+                        }
                         ReportFile = null;
                     }
                 }
@@ -1746,7 +1750,7 @@ namespace SOLMEREN.B2I
                             xmlns='http://www.w3.org/TR/REC-html40'>
 
                             <head>
-                            <meta http-equiv=Content-Type content='text/html; charset=gb2312'>
+                            <meta http-equiv=Content-Type content='text/html; charset=utf-8'>
                             <meta name=ProgId content=Excel.Sheet>
                             <meta name=Generator content='Microsoft Excel 11'>
                             <link rel=File-List href='Page.files/filelist.xml'>

@@ -71,11 +71,11 @@ public class QueryScreenTests
     {
         using (Desk desk = new Desk())
         {
-            // One day only: an empty field counts as 0, and company and premium band do not apply.
-            desk.Get<ComboBox>("cBComp1").SelectedIndex = 1;
+            // One day only: an empty field counts as 0, and the company applies too.
+            desk.Get<ComboBox>("cBComp1").SelectedIndex = 2;
             desk.Click("btnQueryEndDate");
             Assert.Equal("0", desk.Get<TextBox>("tB_QDay").Text);
-            Assert.Equal(Db.Count("IIDENDDATE = @p0", Db.Day(0)), desk.Count);
+            Assert.Equal(Db.Count("IIDENDDATE = @p0 AND IIDCORPNO = '0002'", Db.Day(0)), desk.Count);
 
             desk.Get<RadioButton>("rBWeek").Checked = true;
             desk.Get<ComboBox>("cBComp1").SelectedIndex = 2;
