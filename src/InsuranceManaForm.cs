@@ -2045,8 +2045,6 @@ namespace SOLMEREN.B2I
                 xlApp.DisplayAlerts = false;
                 xlApp.AlertBeforeOverwriting = false;
 
-                int j = 0;
-
                 DataSet ds1 = new DataSet();
                 ds1 = dat.Copy();
                 //删除不可见列
@@ -2055,7 +2053,6 @@ namespace SOLMEREN.B2I
                     if (symbloBit[colCount] == 1)
                     {
                         ds1.Tables[TM].Columns.Remove(dataGridView1.Columns[colCount].DataPropertyName);
-                        j++;
                     }
                 }
 
