@@ -901,7 +901,7 @@ namespace SOLMEREN.B2I
 
         private System.ComponentModel.IContainer components = null;
         private DataSet ds = null;
-        private DataSet dat = null;
+        private DataSet dsAll = null;
         private string[] ColNames;
         private string[] exlColNames;
         private String TM = "IID";
@@ -912,7 +912,7 @@ namespace SOLMEREN.B2I
         private double AllRecordCount = 0;
         private string SortStr = " ASC ";
         private string QueryWhereStr = "";
-        private int[] symbloBit;
+        private int[] hiddenColumnBits;
         public static User theUser;
         public List<OrganItem> AllOrgan = new List<OrganItem>();
         public List<OrganItem> SelectedOrgan = new List<OrganItem>();
@@ -1025,13 +1025,13 @@ namespace SOLMEREN.B2I
                 dataGridView1.DataSource = ds.Tables[TM];
             }
 
-            symbloBit = new int[36];
+            hiddenColumnBits = new int[36];
             for (int i = 0; i < dataGridView1.ColumnCount; i++)
             {
                 if (dataGridView1.Columns[i].ToolTipText == "")
                 {
                     dataGridView1.Columns[i].Visible = false;
-                    symbloBit[i] = 1;
+                    hiddenColumnBits[i] = 1;
                 }
             }
 
@@ -1158,11 +1158,11 @@ namespace SOLMEREN.B2I
                             {
                                 tB_QDay.Text = "0";
                             }
-                            int endtime = 0;
+                            int days = 0;
                             try
                             {
-                                endtime = int.Parse(tB_QDay.Text.Trim());
-                                endTime = tempNow.AddDays((double)endtime);
+                                days = int.Parse(tB_QDay.Text.Trim());
+                                endTime = tempNow.AddDays((double)days);
                             }
                             catch (Exception error1)
                             {
@@ -1535,7 +1535,7 @@ namespace SOLMEREN.B2I
 
             if (PageNum == 1)
             {
-                this.dat = DataOperate.RunSqlGetData1(sql, TM);
+                this.dsAll = DataOperate.RunSqlGetData1(sql, TM);
             }
             DataOperate.RunSql("set rowcount " + queryCount.ToString());
             ds = DataOperate.RunSqlGetData1(sql, TM);
@@ -1702,7 +1702,7 @@ namespace SOLMEREN.B2I
 
         private void btnsavebill_Click(object sender, EventArgs e)
         {
-            int i = dat.Tables[TM].Rows.Count;
+            int i = dsAll.Tables[TM].Rows.Count;
             if (i > 10000)
             { //条数太大无法保存
                 MessageBox.Show("保存数据量过大，请缩小查询范围", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1737,13 +1737,13 @@ namespace SOLMEREN.B2I
 
         public string GetHtmlString()
         {
-            if (dat.Tables[TM].Rows.Count == 0)
+            if (dsAll.Tables[TM].Rows.Count == 0)
             {
                 return "";
             }
 
             DataSet ds1 = new DataSet();
-            ds1 = dat.Copy();
+            ds1 = dsAll.Copy();
             string strs = @"
                             <html xmlns:o='urn:schemas-microsoft-com:office:office'
                             xmlns:x='urn:schemas-microsoft-com:office:excel'
@@ -2018,7 +2018,7 @@ namespace SOLMEREN.B2I
             int colCount;
             try
             {
-                if (dat.Tables[TM].Rows.Count == 0)
+                if (dsAll.Tables[TM].Rows.Count == 0)
                 {
                     return;
                 }
@@ -2031,7 +2031,7 @@ namespace SOLMEREN.B2I
                 }
                 xlBook = xlApp.Application.Workbooks.Add(true);
 
-                recCount = dat.Tables[TM].Rows.Count;
+                recCount = dsAll.Tables[TM].Rows.Count;
                 xlSheet = (Microsoft.Office.Interop.Excel.Worksheet)xlBook.Worksheets[1];
 
                 for (colCount = 0; colCount < exlColNames.Length; colCount++)
@@ -2046,11 +2046,11 @@ namespace SOLMEREN.B2I
                 xlApp.AlertBeforeOverwriting = false;
 
                 DataSet ds1 = new DataSet();
-                ds1 = dat.Copy();
+                ds1 = dsAll.Copy();
                 //删除不可见列
-                for (colCount = 0; colCount < symbloBit.Length; colCount++)
+                for (colCount = 0; colCount < hiddenColumnBits.Length; colCount++)
                 {
-                    if (symbloBit[colCount] == 1)
+                    if (hiddenColumnBits[colCount] == 1)
                     {
                         ds1.Tables[TM].Columns.Remove(dataGridView1.Columns[colCount].DataPropertyName);
                     }

@@ -298,7 +298,7 @@ namespace SOLMEREN.B2I
         #region 判断不同单元市的数据过滤
 
         //得到下一级网点
-        private bool GetLowerOrgans(OrganItem item)
+        private bool IsLowerOrgan(OrganItem item)
         {
             // An office is one level down when its numeric level is exactly the user's level plus
             // one, e.g. user "02" matches "03". Both values must parse as integers.
@@ -309,7 +309,7 @@ namespace SOLMEREN.B2I
             else return false;
         }
         //得到下二级网点
-        private bool GetLowestOrgans(OrganItem item)
+        private bool IsLowestOrgan(OrganItem item)
         {
             int OLevelID = Int32.Parse(item.OrganLevel);
             int ulevelID = Int32.Parse(this.insuranceForm.User.LevelID);
@@ -366,7 +366,7 @@ namespace SOLMEREN.B2I
         {
             if (radioButtonLower.Checked)
             {
-                this.listLowerOrgan = listAllOrgan.FindAll(GetLowerOrgans);
+                this.listLowerOrgan = listAllOrgan.FindAll(IsLowerOrgan);
                 SetComboAllOrgan(listLowerOrgan);
                 this.clearSelectedItems();
                 reportOrganLevel = 1;
@@ -378,7 +378,7 @@ namespace SOLMEREN.B2I
         {
             if (radioButtonLowest.Checked)
             {
-                this.listLowestOrgan = listAllOrgan.FindAll(GetLowestOrgans);
+                this.listLowestOrgan = listAllOrgan.FindAll(IsLowestOrgan);
                 SetComboAllOrgan(listLowestOrgan);
                 this.clearSelectedItems();
                 reportOrganLevel = 2;
