@@ -1465,8 +1465,6 @@ namespace SOLMEREN.B2I
 
             string strSql;
             string strSql1;
-            strSql = "";
-            strSql1 = "";
             // Applicant filter, by certificate type and number. It is also reused as a
             // DataTable.Select expression, so it must stay valid in both syntaxes.
             strSql = " (" + ICM.ICMCERTYP + " = '" + EscapeSqlValue(iidtab.Rows[rowSIdx][IID.IIDCERTYP1].ToString().Trim());
@@ -1660,7 +1658,7 @@ namespace SOLMEREN.B2I
         {
             if (sender is TextBox)
             {
-                if ((TextBox)sender == tB_IIDAGENTNO)
+                if (sender == tB_IIDAGENTNO)
                 {
                     ifModifyIID = true;
                 }

@@ -975,7 +975,7 @@ namespace SOLMEREN.B2I
                 ,"投保份数;IIDNUMS"
                 ,"保单录入方式;IIDRECFLG"
  };
-            exlColNames = new string[32];
+            exlColNames = new string[ColNames.Length];
             this.dataGridView1.ColumnCount = ColNames.Length;
             for (int i = 0; i < ColNames.Length; i++)
             {
@@ -1162,7 +1162,7 @@ namespace SOLMEREN.B2I
                             try
                             {
                                 days = int.Parse(tB_QDay.Text.Trim());
-                                endTime = tempNow.AddDays((double)days);
+                                endTime = tempNow.AddDays(days);
                             }
                             catch (Exception error1)
                             {
@@ -1577,7 +1577,6 @@ namespace SOLMEREN.B2I
                 dispInfo.Activate();
             }
             dispInfo.Ds = ds;
-            DataOperate dataOperator = DataOperate.GetInstance("");
             int time = dataOperator.GetServerDateTime().Hour;
             if (8 <= time && time < 17 && user.LevelID != "01")
             {
@@ -1729,7 +1728,6 @@ namespace SOLMEREN.B2I
                         {
                             ReportFile.Close();
                         }
-                        ReportFile = null;
                     }
                 }
             }
@@ -1742,8 +1740,7 @@ namespace SOLMEREN.B2I
                 return "";
             }
 
-            DataSet ds1 = new DataSet();
-            ds1 = dsAll.Copy();
+            DataSet ds1 = dsAll.Copy();
             string strs = @"
                             <html xmlns:o='urn:schemas-microsoft-com:office:office'
                             xmlns:x='urn:schemas-microsoft-com:office:excel'
@@ -2045,8 +2042,7 @@ namespace SOLMEREN.B2I
                 xlApp.DisplayAlerts = false;
                 xlApp.AlertBeforeOverwriting = false;
 
-                DataSet ds1 = new DataSet();
-                ds1 = dsAll.Copy();
+                DataSet ds1 = dsAll.Copy();
                 //删除不可见列
                 for (colCount = 0; colCount < hiddenColumnBits.Length; colCount++)
                 {
@@ -2124,11 +2120,7 @@ namespace SOLMEREN.B2I
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = false;
-            if (this.checkBox1.Checked == true)
-                flag = true;
-
-            this.dateSpanUserControl6.Enabled = flag;
+            this.dateSpanUserControl6.Enabled = this.checkBox1.Checked;
         }
         /// <summary>
         /// 机构查询

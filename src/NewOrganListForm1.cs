@@ -97,7 +97,7 @@ namespace SOLMEREN.B2I
         /// </summary>
         private void RefreshInOrder(List<OrganItem> organList)
         {
-            OrganItem organ = new OrganItem();
+            OrganItem organ;
             for (int i = 0; i < organList.Count - 1; i++)
             {
                 for (int j = i + 1; j < organList.Count; j++)
@@ -233,11 +233,9 @@ namespace SOLMEREN.B2I
             string[][] value = new string[listboxSelectedOrgan.Items.Count][];
             string[] organValueList = null;
             DataSet ds=null;
-            string LBranchNO="";
 
             for (int i = 0; i < this.listboxSelectedOrgan.Items.Count; i++)
             {
-                LBranchNO = "";
                 value[i] = new string[2];
                 organ = this.listboxSelectedOrgan.Items[i] as OrganItem;
                 // OrganValue holds the codes joined by '+', province first, then city, then
@@ -267,12 +265,10 @@ namespace SOLMEREN.B2I
                     ds = dataOperator.GetLeafBank(organ.OrganID);
                     for (int j = 0; j < ds.Tables[0].Rows.Count; j++)
                     {
-                       LBranchNO+=(ds.Tables[0].Rows[j][0].ToString ().Trim()+",");
                         value[i][0] = value[i][0] + "IIDBRNO='" + EscapeSql(ds.Tables[0].Rows[j][0].ToString().Trim())+ "'  OR ";
                     }
                     if (ds.Tables[0].Rows.Count > 0)
                     {
-                        LBranchNO = LBranchNO.Substring(0, LBranchNO.Length - 1);
                         // Cuts the trailing "  OR " from the last branch term: four characters are
                         // removed, leaving one space before the closing parenthesis.
                         value[i][0] = value[i][0].Substring(0, value[i][0].Length - 4);
@@ -343,8 +339,7 @@ namespace SOLMEREN.B2I
         private void SetComboAllOrgan(List<OrganItem> aList)
         {
             listboxAllOrgan.DataSource = null;
-            List<OrganItem> currentOrganList = aList;
-            listboxAllOrgan.DataSource = currentOrganList;
+            listboxAllOrgan.DataSource = aList;
             listboxAllOrgan.DisplayMember = "OrganName";
             listboxAllOrgan.Refresh();
         }

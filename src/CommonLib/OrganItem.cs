@@ -8,10 +8,6 @@ namespace SOLMEREN.B2I.CommonLib
     /// <summary>An office, as the office selection window lists it.</summary>
     public class OrganItem
     {
-        public OrganItem()
-        {
-        }
-
         public OrganItem(string OrganID, string OrganName, string OrganValue, string OrganLevel, int OrderID)
         {
             this.OrganID = OrganID;
