@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using SOLMEREN.B2I.CommonLib;
 using Microsoft.Office.Interop;
-using SOLMEREN.B2I.Organ;
 
 namespace SOLMEREN.B2I
 {

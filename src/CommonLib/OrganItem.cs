@@ -1,8 +1,3 @@
-// InsuranceManaForm imports SOLMEREN.B2I.Organ, NewOrganListForm1 only CommonLib: OrganItem stands in CommonLib.
-namespace SOLMEREN.B2I.Organ
-{
-}
-
 namespace SOLMEREN.B2I.CommonLib
 {
     /// <summary>An office, as the office selection window lists it.</summary>
