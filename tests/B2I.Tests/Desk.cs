@@ -99,13 +99,13 @@ sealed class Desk : IDisposable
             .Invoke(owner, new object[] { owner, EventArgs.Empty });
     }
 
+    private static int depth;
+
     /// <summary>
     /// Runs the action. Each message box that opens meanwhile is answered and its text kept; each
     /// other dialog is handed once to onDialog, which closes it. One left open fails the call.
     /// Within onDialog, a Run of its own answers what its action opens.
     /// </summary>
-    private static int depth;
-
     public static List<string> Run(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
     {
         int level = ++depth;
